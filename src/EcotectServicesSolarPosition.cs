@@ -221,12 +221,12 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe float localTimeToSolarTime(float localTime)
         {
-			return (float)Module1.ESolarPosition_convertSolarToLocalTime(m_pImpl, localTime); 
+			return (float)Module1.ESolarPosition_convertLocalToSolarTime(m_pImpl, localTime); 
 		}
 
         public unsafe float solarTimeToLocalTime(float solarTime)
         {
-			return (float)Module1.ESolarPosition_convertLocalToSolarTime(m_pImpl, solarTime); 
+			return (float)Module1.ESolarPosition_convertSolarToLocalTime(m_pImpl, solarTime); 
 		}
 
         public unsafe float getDaylightHours()
