@@ -104,38 +104,39 @@ namespace Autodesk.Ecotect.EcotectServices
 			p->m_fPerezHorizonFactor = value;
 		}
 
-		public static bool EShadingMask_setExposureValue(EShadingMask* p, int aziIndex, int altIndex, float value)
+		private static bool SetCell(float* cells, int cell, float value)
 		{
-			int cell = CellIndex(aziIndex, altIndex);
 			if (cell < 0)
 			{
 				return false;
 			}
-			p->m_fExposure[cell] = value;
+			cells[cell] = value;
 			return true;
+		}
+
+		private static float GetCell(float* cells, int cell)
+		{
+			return cell < 0 ? 0.0f : cells[cell];
+		}
+
+		public static bool EShadingMask_setExposureValue(EShadingMask* p, int aziIndex, int altIndex, float value)
+		{
+			return SetCell(p->m_fExposure, CellIndex(aziIndex, altIndex), value);
 		}
 
 		public static bool EShadingMask_setIncidenceValue(EShadingMask* p, int aziIndex, int altIndex, float value)
 		{
-			int cell = CellIndex(aziIndex, altIndex);
-			if (cell < 0)
-			{
-				return false;
-			}
-			p->m_fIncidence[cell] = value;
-			return true;
+			return SetCell(p->m_fIncidence, CellIndex(aziIndex, altIndex), value);
 		}
 
 		public static float EShadingMask_getExposure(EShadingMask* p, int aziIndex, int altIndex)
 		{
-			int cell = CellIndex(aziIndex, altIndex);
-			return cell < 0 ? 0.0f : p->m_fExposure[cell];
+			return GetCell(p->m_fExposure, CellIndex(aziIndex, altIndex));
 		}
 
 		public static float EShadingMask_getSurfaceIncidence(EShadingMask* p, int aziIndex, int altIndex)
 		{
-			int cell = CellIndex(aziIndex, altIndex);
-			return cell < 0 ? 0.0f : p->m_fIncidence[cell];
+			return GetCell(p->m_fIncidence, CellIndex(aziIndex, altIndex));
 		}
 
 		public static float EShadingMask_getObstruction(EShadingMask* p, int aziIndex, int altIndex)
@@ -150,14 +151,12 @@ namespace Autodesk.Ecotect.EcotectServices
 
 		public static float EShadingMask_getExposureByAngle(EShadingMask* p, float azimuth, float altitude)
 		{
-			int cell = CellIndexByAngle(azimuth, altitude);
-			return cell < 0 ? 0.0f : p->m_fExposure[cell];
+			return GetCell(p->m_fExposure, CellIndexByAngle(azimuth, altitude));
 		}
 
 		public static float EShadingMask_getSurfaceIncidenceByAngle(EShadingMask* p, float azimuth, float altitude)
 		{
-			int cell = CellIndexByAngle(azimuth, altitude);
-			return cell < 0 ? 0.0f : p->m_fIncidence[cell];
+			return GetCell(p->m_fIncidence, CellIndexByAngle(azimuth, altitude));
 		}
 
 		/// <summary>

@@ -8,6 +8,17 @@ namespace Services.Tests
 
 	public unsafe class WeatherDataTests
 	{
+		/// <summary>
+		/// Day 100: direct 100 and 200, diffuse 50 and 60, at 12:00 and 13:00.
+		/// </summary>
+		private static void SetNoonRadiation(WeatherData weather)
+		{
+			weather.setHourlyDirectRad(100, 12, 100.0f);
+			weather.setHourlyDirectRad(100, 13, 200.0f);
+			weather.setHourlyDiffuseRad(100, 12, 50.0f);
+			weather.setHourlyDiffuseRad(100, 13, 60.0f);
+		}
+
 		[Fact]
 		public void EachHourlySeriesIsStoredAndReadBack()
 		{
@@ -58,10 +69,7 @@ namespace Services.Tests
 				Assert.Equal(3.0f, weather.getSubHourlyRainfall(364, 23.25f), 4);
 
 				// Total = direct + diffuse: (100 + 200) / 2 + (50 + 60) / 2 at 12:30.
-				weather.setHourlyDirectRad(100, 12, 100.0f);
-				weather.setHourlyDirectRad(100, 13, 200.0f);
-				weather.setHourlyDiffuseRad(100, 12, 50.0f);
-				weather.setHourlyDiffuseRad(100, 13, 60.0f);
+				SetNoonRadiation(weather);
 				Assert.Equal(205.0f, weather.getSubHourlyTotalRadiation(100, 12.5f), 3);
 
 				// 350 to 10 degrees goes through north.
@@ -79,10 +87,7 @@ namespace Services.Tests
 		{
 			using (WeatherData weather = new WeatherData())
 			{
-				weather.setHourlyDirectRad(100, 12, 100.0f);
-				weather.setHourlyDirectRad(100, 13, 200.0f);
-				weather.setHourlyDiffuseRad(100, 12, 50.0f);
-				weather.setHourlyDiffuseRad(100, 13, 60.0f);
+				SetNoonRadiation(weather);
 				Assert.Equal(150.0f, weather.getPreSubHourlyDirectRadiation(100, 12.0f), 3);
 				Assert.Equal(55.0f, weather.getPreSubHourlyDiffuseRadiation(100, 12.0f), 3);
 				Assert.Equal(205.0f, weather.getPreSubHourlyTotalRadiation(100, 12.0f), 3);
