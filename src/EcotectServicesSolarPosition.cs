@@ -120,8 +120,7 @@ namespace Autodesk.Ecotect.EcotectServices
 		}
 
 		/// <summary>
-		/// Copies the location from solPos. The finally block disposes solPos even if the copy
-		/// throws, so the caller must not use solPos afterwards.
+		/// Copies the location from solPos. solPos stays the caller's, who may go on using it.
 		/// </summary>
 		public unsafe void setLocation(SolarPosition solPos)
 		{
@@ -138,10 +137,9 @@ namespace Autodesk.Ecotect.EcotectServices
 			finally
 			{
 				// Setting the parameter to null only clears this method's local copy. The caller's
-				// reference is unchanged but points at a disposed object.
+				// reference and its native object are unchanged.
 				if(solPos != null)
 				{
-					solPos.Dispose();
 					solPos = null;
 				}
 			}
@@ -594,7 +592,7 @@ namespace Autodesk.Ecotect.EcotectServices
 		}
 
         /// <summary>
-        /// Unlike SolarPosition.setLocation, this overload does not dispose solPos, so the caller
+        /// Like SolarPosition.setLocation, this overload does not dispose solPos, so the caller
         /// keeps ownership. A null solPos throws when its field is read.
         /// </summary>
         public unsafe void setLocation(SolarPositionNew solPos, int dayOfTheyear, double timeOfDay)

@@ -275,14 +275,14 @@ namespace Services.Tests
 				Assert.Equal(15, copy.getDayOfTheYear());
 				Assert.Equal(9.0, copy.getLocalTime(), 9);
 
-				// The float API's copy disposes its argument.
-				SolarPosition other = new SolarPosition();
+				// The float API's copy leaves its argument to the caller.
+				using SolarPosition other = new SolarPosition();
 				other.setLocation((float)(51.5 * Deg), 0.0f, 0.0f);
 				Buffer.MemoryCopy(source.getNativeType()->m_szName, other.getNativeType()->m_szName, 64, 64);
 				single.setLocation(other);
 				Assert.Equal("Sydney", single.getName());
-				Assert.True(other.getNativeType() == null);
 				Assert.Equal(0, single.isSouthernHemisphere());
+				Assert.Equal("Sydney", other.getName());
 			}
 		}
 	}
