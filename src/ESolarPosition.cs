@@ -83,7 +83,7 @@ namespace Autodesk.Ecotect.EcotectServices
 			p->m_fSunset = ESolarPosition_convertSolarToLocalTime(p, 12.0 + sunset);
 		}
 
-		public static ESolarPosition* CloneSolarPosition(ESolarPosition* p)
+		public static ESolarPosition* ConstructSolarPosition(ESolarPosition* p)
 		{
 			*p = default;
 			p->m_nYear = 2001;
@@ -99,7 +99,7 @@ namespace Autodesk.Ecotect.EcotectServices
 
 		public static void ESolarPosition_setLocation(ESolarPosition* p, double latitude, double longitude)
 		{
-			ESolarPosition_setLocation(p, latitude, longitude, ComputeSolarAngleB(p, latitude, longitude));
+			ESolarPosition_setLocation(p, latitude, longitude, ESolarPosition_determineReferenceLongitudeInRadians(p, latitude, longitude));
 		}
 
 		public static void ESolarPosition_setLocation(ESolarPosition* p, double latitude, double longitude, double reference)
@@ -122,12 +122,12 @@ namespace Autodesk.Ecotect.EcotectServices
 			ESolarPosition_setDayOfTheYear(p, dayOfTheYear, timeOfDay);
 		}
 
-		public static double GetSolarPositionDoubleA(ESolarPosition* p)
+		public static double ESolarPosition_getLatitudeInRadians(ESolarPosition* p)
 		{
 			return p->m_fLatitude;
 		}
 
-		public static double GetSolarPositionDoubleB(ESolarPosition* p)
+		public static double ESolarPosition_getLatitudeInDegrees(ESolarPosition* p)
 		{
 			return p->m_fLatitude * c_fDegrees;
 		}
@@ -188,19 +188,19 @@ namespace Autodesk.Ecotect.EcotectServices
 		/// <summary>
 		/// The time zone of a place in hours: its longitude to the nearest 15 degrees.
 		/// </summary>
-		public static double ComputeSolarAngleA(ESolarPosition* p, double latitude, double longitude)
+		public static double ESolarPosition_determineTimeZone(ESolarPosition* p, double latitude, double longitude)
 		{
 			return Math.Round(longitude * c_fHours, MidpointRounding.AwayFromZero);
 		}
 
-		public static double ComputeSolarAngleB(ESolarPosition* p, double latitude, double longitude)
+		public static double ESolarPosition_determineReferenceLongitudeInRadians(ESolarPosition* p, double latitude, double longitude)
 		{
-			return ComputeSolarAngleA(p, latitude, longitude) / c_fHours;
+			return ESolarPosition_determineTimeZone(p, latitude, longitude) / c_fHours;
 		}
 
-		public static double ComputeSolarAngleC(ESolarPosition* p, double latitude, double longitude)
+		public static double ESolarPosition_determineReferenceLongitudeInDegrees(ESolarPosition* p, double latitude, double longitude)
 		{
-			return ComputeSolarAngleA(p, latitude, longitude) * 15.0;
+			return ESolarPosition_determineTimeZone(p, latitude, longitude) * 15.0;
 		}
 
 		public static int ESolarPosition_getTimeZoneListIndex(ESolarPosition* p, double reference)
@@ -323,7 +323,7 @@ namespace Autodesk.Ecotect.EcotectServices
 			ESolarPosition_setTime(p, timeOfDay);
 		}
 
-		public static bool IsSolarPositionValid(ESolarPosition* p)
+		public static bool ESolarPosition_getLimitToDayTimeOnly(ESolarPosition* p)
 		{
 			return p->m_bLimitToDayTimeOnly;
 		}
@@ -333,7 +333,7 @@ namespace Autodesk.Ecotect.EcotectServices
 			p->m_bLimitToDayTimeOnly = value;
 		}
 
-		public static int GetSolarPositionInt(ESolarPosition* p)
+		public static int ESolarPosition_getDaylightSaving(ESolarPosition* p)
 		{
 			return p->m_nDaylightSaving;
 		}
@@ -423,7 +423,7 @@ namespace Autodesk.Ecotect.EcotectServices
 		/// <summary>
 		/// Great-circle distance in km from the set location, on a sphere of radius 6371 km.
 		/// </summary>
-		public static double ComputeSolarTimeA(ESolarPosition* p, double latitude, double longitude)
+		public static double ESolarPosition_calculateDistanceFrom(ESolarPosition* p, double latitude, double longitude)
 		{
 			double a = Math.Pow(Math.Sin((latitude - p->m_fLatitude) / 2.0), 2.0)
 				+ Math.Cos(latitude) * Math.Cos(p->m_fLatitude) * Math.Pow(Math.Sin((longitude - p->m_fLongitude) / 2.0), 2.0);
@@ -433,7 +433,7 @@ namespace Autodesk.Ecotect.EcotectServices
 		/// <summary>
 		/// Vertical shadow angle from the sun's altitude and the horizontal shadow angle.
 		/// </summary>
-		public static double ComputeSolarTimeB(ESolarPosition* p, double altitude, double horizontalShadowAngle)
+		public static double ESolarPosition_calculateVerticalShadowAngleInRadians(ESolarPosition* p, double altitude, double horizontalShadowAngle)
 		{
 			return Math.Atan(Math.Tan(altitude) / Math.Cos(horizontalShadowAngle));
 		}
@@ -441,7 +441,7 @@ namespace Autodesk.Ecotect.EcotectServices
 		/// <summary>
 		/// Horizontal shadow angle: the sun's azimuth less that of the plane's normal, in -pi..pi.
 		/// </summary>
-		public static double ComputeSolarTimeC(ESolarPosition* p, double planeTrigAngle)
+		public static double ESolarPosition_calculateHorizontalShadowAngleInRadians(ESolarPosition* p, double planeTrigAngle)
 		{
 			double angle = p->m_fAzimuth - ESolarPosition_convertTrigAngleToAzimuthInRadians(p, planeTrigAngle);
 			return WrapAngle(angle + Math.PI) - Math.PI;

@@ -45,7 +45,7 @@ namespace Autodesk.Ecotect.EcotectServices
 				// throwing.
 				if(pObj != null)
 				{
-					pNew = Module1.CloneSolarPosition(pObj); 
+					pNew = Module1.ConstructSolarPosition(pObj); 
 				}
 				else
 				{
@@ -304,22 +304,22 @@ namespace Autodesk.Ecotect.EcotectServices
         /// </summary>
         public unsafe float getDistanceFrom(float latitudeInRadians, float longitudeInRadians)
         {
-			return (float)Module1.ComputeSolarTimeA(m_pImpl, latitudeInRadians, longitudeInRadians); 
+			return (float)Module1.ESolarPosition_calculateDistanceFrom(m_pImpl, latitudeInRadians, longitudeInRadians); 
 		}
 
         public unsafe float determineTimeZone(float latitudeInRadians, float longitudeInRadians)
         {
-			return (float)Module1.ComputeSolarAngleA(m_pImpl, latitudeInRadians, longitudeInRadians); 
+			return (float)Module1.ESolarPosition_determineTimeZone(m_pImpl, latitudeInRadians, longitudeInRadians); 
 		}
 
         public unsafe float determineReferenceLongitudeInRadians(float latitudeInRadians, float longitudeInRadians)
         {
-			return (float)Module1.ComputeSolarAngleB(m_pImpl, latitudeInRadians, longitudeInRadians); 
+			return (float)Module1.ESolarPosition_determineReferenceLongitudeInRadians(m_pImpl, latitudeInRadians, longitudeInRadians); 
 		}
 
         public unsafe float determineReferenceLongitudeInDegrees(float latitudeInRadians, float longitudeInRadians)
         {
-			return (float)Module1.ComputeSolarAngleC(m_pImpl, latitudeInRadians, longitudeInRadians); 
+			return (float)Module1.ESolarPosition_determineReferenceLongitudeInDegrees(m_pImpl, latitudeInRadians, longitudeInRadians); 
 		}
 
         public unsafe int getTimeZoneListIndex(float referenceLongitudeInRadians)
@@ -329,7 +329,7 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe float getVerticalShadowAngleInRadians(float planeAltitudeInRadians, float planeHSAInRadians)
         {
-			return (float)Module1.ComputeSolarTimeB(m_pImpl, planeAltitudeInRadians, planeHSAInRadians); 
+			return (float)Module1.ESolarPosition_calculateVerticalShadowAngleInRadians(m_pImpl, planeAltitudeInRadians, planeHSAInRadians); 
 		}
 
         /// <summary>
@@ -338,17 +338,17 @@ namespace Autodesk.Ecotect.EcotectServices
         /// </summary>
         public unsafe float getVerticalShadowAngleInDegrees(float planeAltitudeInRadians, float planeHSAInRadians)
         {
-			return (float)(Module1.ComputeSolarTimeB(m_pImpl, planeAltitudeInRadians, planeHSAInRadians)/3.1415927410125732*180.0); 
+			return (float)(Module1.ESolarPosition_calculateVerticalShadowAngleInRadians(m_pImpl, planeAltitudeInRadians, planeHSAInRadians)/3.1415927410125732*180.0); 
 		}
 
         public unsafe float getHorizontalShadowAngleInRadians(float planeTrigAngleInRadians)
         {
-			return (float)Module1.ComputeSolarTimeC(m_pImpl, planeTrigAngleInRadians); 
+			return (float)Module1.ESolarPosition_calculateHorizontalShadowAngleInRadians(m_pImpl, planeTrigAngleInRadians); 
 		}
 
         public unsafe float getHorizontalShadowAngleInDegrees(float planeTrigAngleInRadians)
         {
-			return (float)(Module1.ComputeSolarTimeC(m_pImpl, planeTrigAngleInRadians)/3.1415927410125732*180.0);
+			return (float)(Module1.ESolarPosition_calculateHorizontalShadowAngleInRadians(m_pImpl, planeTrigAngleInRadians)/3.1415927410125732*180.0);
 		}
 	}
 
@@ -374,12 +374,12 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe double getLatitudeInRadians()
         {
-			return (double)Module1.GetSolarPositionDoubleA(m_pImpl); 
+			return (double)Module1.ESolarPosition_getLatitudeInRadians(m_pImpl); 
 		}
 
         public unsafe double getLatitudeInDegrees()
         {
-			return (double)Module1.GetSolarPositionDoubleB(m_pImpl); 
+			return (double)Module1.ESolarPosition_getLatitudeInDegrees(m_pImpl); 
 		}
 
         public unsafe void setLatitudeInRadians(double value)
@@ -429,17 +429,17 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe double determineTimeZone(double latitudeInRadians, double longitudeInRadians)
         {
-			return (double)Module1.ComputeSolarAngleA(m_pImpl, latitudeInRadians, longitudeInRadians); 
+			return (double)Module1.ESolarPosition_determineTimeZone(m_pImpl, latitudeInRadians, longitudeInRadians); 
 		}
 
         public unsafe double determineReferenceLongitudeInRadians(double latitudeInRadians, double longitudeInRadians)
         {
-			return (double)Module1.ComputeSolarAngleB(m_pImpl, latitudeInRadians, longitudeInRadians); 
+			return (double)Module1.ESolarPosition_determineReferenceLongitudeInRadians(m_pImpl, latitudeInRadians, longitudeInRadians); 
 		}
 
         public unsafe double determineReferenceLongitudeInDegrees(double latitudeInRadians, double longitudeInRadians)
         {
-			return (double)Module1.ComputeSolarAngleC(m_pImpl, latitudeInRadians, longitudeInRadians); 
+			return (double)Module1.ESolarPosition_determineReferenceLongitudeInDegrees(m_pImpl, latitudeInRadians, longitudeInRadians); 
 		}
 
         public unsafe int getTimeZoneListIndex(double referenceLongitudeInRadians)
@@ -533,7 +533,7 @@ namespace Autodesk.Ecotect.EcotectServices
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe Boolean getLimitToDayTimeOnly()
         {
-			return Module1.IsSolarPositionValid(m_pImpl); 
+			return Module1.ESolarPosition_getLimitToDayTimeOnly(m_pImpl); 
 		}
 
         public unsafe void setLimitToDayTimeOnly([MarshalAs(UnmanagedType.U1)] Boolean value)
@@ -543,7 +543,7 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe int getDaylightSaving()
         {
-			return Module1.GetSolarPositionInt(m_pImpl); 
+			return Module1.ESolarPosition_getDaylightSaving(m_pImpl); 
 		}
 
         public unsafe void setDaylightSaving(int value)
@@ -662,27 +662,27 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe double calculateDistanceFrom(double latitudeInRadians, double longitudeInRadians)
         {
-			return (double)Module1.ComputeSolarTimeA(m_pImpl, latitudeInRadians, longitudeInRadians); 
+			return (double)Module1.ESolarPosition_calculateDistanceFrom(m_pImpl, latitudeInRadians, longitudeInRadians); 
 		}
 
         public unsafe double calculateVerticalShadowAngleInRadians(double planeAltitudeInRadians, double planeHSAInRadians)
         {
-			return (double)Module1.ComputeSolarTimeB(m_pImpl, planeAltitudeInRadians, planeHSAInRadians);
+			return (double)Module1.ESolarPosition_calculateVerticalShadowAngleInRadians(m_pImpl, planeAltitudeInRadians, planeHSAInRadians);
 		}
 
         public unsafe double calculateHorizontalShadowAngleInRadians(double planeOrientInRadians)
         {
-			return (double)Module1.ComputeSolarTimeC(m_pImpl, planeOrientInRadians); 
+			return (double)Module1.ESolarPosition_calculateHorizontalShadowAngleInRadians(m_pImpl, planeOrientInRadians); 
 		}
 
         public unsafe double calculateVerticalShadowAngleInDegrees(double planeAltitudeInRadians, double planeHSAInRadians)
         {
-			return (Module1.ComputeSolarTimeB(m_pImpl, planeAltitudeInRadians, planeHSAInRadians)/3.1415927410125732*180.0); 
+			return (Module1.ESolarPosition_calculateVerticalShadowAngleInRadians(m_pImpl, planeAltitudeInRadians, planeHSAInRadians)/3.1415927410125732*180.0); 
 		}
 
         public unsafe double calculateHorizontalShadowAngleInDegrees(double planeOrientInRadians)
         {
-			return (Module1.ComputeSolarTimeC(m_pImpl, planeOrientInRadians)/3.1415927410125732*180.0); 
+			return (Module1.ESolarPosition_calculateHorizontalShadowAngleInRadians(m_pImpl, planeOrientInRadians)/3.1415927410125732*180.0); 
 		}
 
         [return: MarshalAs(UnmanagedType.U1)]
