@@ -128,10 +128,8 @@ namespace Autodesk.Ecotect.EcotectServices
 			{
 				// Reads solPos's field before the null check, so a null solPos throws here and is
 				// not skipped.
-				ESolarPosition* param1 = solPos.m_pImpl;
-
 				Module1.ESolarPosition_setLocation(m_pImpl,
-											param1);
+											solPos.m_pImpl);
 
 			}
 			finally
@@ -285,7 +283,7 @@ namespace Autodesk.Ecotect.EcotectServices
         /// </summary>
         public unsafe float getAzimuthInDegrees(float trigAngleInRadians)
         {
-			return (float)(Module1.ESolarPosition_convertTrigAngleToAzimuthInRadians(m_pImpl, trigAngleInRadians)/3.1415927410125732*180.0); 
+			return (float)(Module1.ESolarPosition_convertTrigAngleToAzimuthInRadians(m_pImpl, trigAngleInRadians)/MathF.PI*180.0); 
 		}
 
         public unsafe float getTrigAngleInRadians(float azimuthInRadians)
@@ -295,7 +293,7 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe float getTrigAngleInDegrees(float azimuthInRadians)
         {
-			return (float)(Module1.ESolarPosition_convertAzimuthToTrigAngleInRadians(m_pImpl, azimuthInRadians)/3.1415927410125732*180.0); 
+			return (float)(Module1.ESolarPosition_convertAzimuthToTrigAngleInRadians(m_pImpl, azimuthInRadians)/MathF.PI*180.0); 
 		}
 
         /// <summary>
@@ -338,7 +336,7 @@ namespace Autodesk.Ecotect.EcotectServices
         /// </summary>
         public unsafe float getVerticalShadowAngleInDegrees(float planeAltitudeInRadians, float planeHSAInRadians)
         {
-			return (float)(Module1.ESolarPosition_calculateVerticalShadowAngleInRadians(m_pImpl, planeAltitudeInRadians, planeHSAInRadians)/3.1415927410125732*180.0); 
+			return (float)(Module1.ESolarPosition_calculateVerticalShadowAngleInRadians(m_pImpl, planeAltitudeInRadians, planeHSAInRadians)/MathF.PI*180.0); 
 		}
 
         public unsafe float getHorizontalShadowAngleInRadians(float planeTrigAngleInRadians)
@@ -348,7 +346,7 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe float getHorizontalShadowAngleInDegrees(float planeTrigAngleInRadians)
         {
-			return (float)(Module1.ESolarPosition_calculateHorizontalShadowAngleInRadians(m_pImpl, planeTrigAngleInRadians)/3.1415927410125732*180.0);
+			return (float)(Module1.ESolarPosition_calculateHorizontalShadowAngleInRadians(m_pImpl, planeTrigAngleInRadians)/MathF.PI*180.0);
 		}
 	}
 
@@ -652,12 +650,12 @@ namespace Autodesk.Ecotect.EcotectServices
         /// </summary>
         public unsafe double convertTrigAngleToAzimuthInDegrees(double trigAngleInRadians)
         {
-			return (Module1.ESolarPosition_convertTrigAngleToAzimuthInRadians(m_pImpl, trigAngleInRadians)/3.1415927410125732*180.0); 
+			return (Module1.ESolarPosition_convertTrigAngleToAzimuthInRadians(m_pImpl, trigAngleInRadians)/MathF.PI*180.0); 
 		}
 
         public unsafe double convertAzimuthToTrigAngleInDegrees(double azimuthInRadians)
         {
-			return (Module1.ESolarPosition_convertAzimuthToTrigAngleInRadians(m_pImpl, azimuthInRadians)/3.1415927410125732*180.0); 
+			return (Module1.ESolarPosition_convertAzimuthToTrigAngleInRadians(m_pImpl, azimuthInRadians)/MathF.PI*180.0); 
 		}
 
         public unsafe double calculateDistanceFrom(double latitudeInRadians, double longitudeInRadians)
@@ -677,12 +675,12 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe double calculateVerticalShadowAngleInDegrees(double planeAltitudeInRadians, double planeHSAInRadians)
         {
-			return (Module1.ESolarPosition_calculateVerticalShadowAngleInRadians(m_pImpl, planeAltitudeInRadians, planeHSAInRadians)/3.1415927410125732*180.0); 
+			return (Module1.ESolarPosition_calculateVerticalShadowAngleInRadians(m_pImpl, planeAltitudeInRadians, planeHSAInRadians)/MathF.PI*180.0); 
 		}
 
         public unsafe double calculateHorizontalShadowAngleInDegrees(double planeOrientInRadians)
         {
-			return (Module1.ESolarPosition_calculateHorizontalShadowAngleInRadians(m_pImpl, planeOrientInRadians)/3.1415927410125732*180.0); 
+			return (Module1.ESolarPosition_calculateHorizontalShadowAngleInRadians(m_pImpl, planeOrientInRadians)/MathF.PI*180.0); 
 		}
 
         [return: MarshalAs(UnmanagedType.U1)]
