@@ -103,12 +103,12 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe float getSurfaceNormalAltitude()
         {
-			return (float)Module1.EShadingMask_getSurfaceNormalAltitudeInRadians(m_pImpl); 
+			return Module1.EShadingMask_getSurfaceNormalAltitudeInRadians(m_pImpl); 
 		}
 
         public unsafe float getOvercastSkyComponent()
         {
-			return (float)Module1.EShadingMask_getOvercastSkyComponent(m_pImpl); 
+			return Module1.EShadingMask_getOvercastSkyComponent(m_pImpl); 
 		}
 
         public unsafe void setOvercastSkyComponent(float fValue)
@@ -118,7 +118,7 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe float getUniformSkyComponent()
         {
-			return (float)Module1.EShadingMask_getUniformSkyComponent(m_pImpl); 
+			return Module1.EShadingMask_getUniformSkyComponent(m_pImpl); 
 		}
 
         public unsafe void setUniformSkyComponent(float fValue)
@@ -128,7 +128,7 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe float getPerezHorizonFactor()
         {
-			return (float)Module1.EShadingMask_getPerezHorizonFactor(m_pImpl); 
+			return Module1.EShadingMask_getPerezHorizonFactor(m_pImpl); 
 		}
 
         public unsafe void setPerezHorizonFactor(float fValue)
@@ -154,7 +154,7 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe float getObstruction(int aziIndex, int altIndex)
         {
-			return (float)Module1.EShadingMask_getObstruction(m_pImpl, aziIndex, altIndex); 
+			return Module1.EShadingMask_getObstruction(m_pImpl, aziIndex, altIndex); 
 		}
 
         /// <summary>
@@ -163,22 +163,22 @@ namespace Autodesk.Ecotect.EcotectServices
         /// </summary>
         public unsafe int getInPlane(int aziIndex, int altIndex)
         {
-			return (int)(double)Module1.EShadingMask_getObstruction(m_pImpl, aziIndex, altIndex);
+			return (int)Module1.EShadingMask_getObstruction(m_pImpl, aziIndex, altIndex);
 		}
 
         public unsafe float getSurfaceIncidence(int aziIndex, int altIndex)
         {
-			return (float)Module1.EShadingMask_getSurfaceIncidence(m_pImpl, aziIndex, altIndex); 
+			return Module1.EShadingMask_getSurfaceIncidence(m_pImpl, aziIndex, altIndex); 
 		}
 
         public unsafe float getExposure(int aziIndex, int altIndex)
         {
-			return (float)Module1.EShadingMask_getExposure(m_pImpl, aziIndex, altIndex); 
+			return Module1.EShadingMask_getExposure(m_pImpl, aziIndex, altIndex); 
 		}
 
         public unsafe float getShading(int aziIndex, int altIndex)
         {
-			return (float)Module1.EShadingMask_getObstruction(m_pImpl, aziIndex, altIndex);
+			return Module1.EShadingMask_getObstruction(m_pImpl, aziIndex, altIndex);
 		}
 
         /// <summary>
@@ -187,22 +187,22 @@ namespace Autodesk.Ecotect.EcotectServices
         /// </summary>
         public unsafe float getExposureByAngle(float fAzi, float fAlt)
         {
-			return (float)Module1.EShadingMask_getExposureByAngle(m_pImpl, fAzi, fAlt); 
+			return Module1.EShadingMask_getExposureByAngle(m_pImpl, fAzi, fAlt); 
 		}
 
         public unsafe float getSurfaceIncidenceByAngle(float fAzi, float fAlt)
         {
-			return (float)Module1.EShadingMask_getSurfaceIncidenceByAngle(m_pImpl, fAzi, fAlt);
+			return Module1.EShadingMask_getSurfaceIncidenceByAngle(m_pImpl, fAzi, fAlt);
 		}
 
         public unsafe float getModifier(int aziIndex, int altIndex)
         {
-			return (float)Module1.EShadingMask_getModifier(m_pImpl, aziIndex, altIndex);
+			return Module1.EShadingMask_getModifier(m_pImpl, aziIndex, altIndex);
 		}
 
         public unsafe float getDiffuseFactor()
         {
-			return (float)Module1.EShadingMask_getDiffuseFactor(m_pImpl); 
+			return Module1.EShadingMask_getDiffuseFactor(m_pImpl); 
 		}
 	}	
 }

@@ -207,7 +207,7 @@ namespace Autodesk.Ecotect.EcotectServices
         /// </summary>
         public unsafe void setDayOfTheYear(int dayOfTheYear, float timeOfDay)
         {
-			Module1.ESolarPosition_setDayOfTheYear(m_pImpl, dayOfTheYear, (double)timeOfDay); 
+			Module1.ESolarPosition_setDayOfTheYear(m_pImpl, dayOfTheYear, timeOfDay); 
 		}
 
         public unsafe void setDayOfTheYear(int dayOfTheYear)
@@ -372,12 +372,12 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe double getLatitudeInRadians()
         {
-			return (double)Module1.ESolarPosition_getLatitudeInRadians(m_pImpl); 
+			return Module1.ESolarPosition_getLatitudeInRadians(m_pImpl); 
 		}
 
         public unsafe double getLatitudeInDegrees()
         {
-			return (double)Module1.ESolarPosition_getLatitudeInDegrees(m_pImpl); 
+			return Module1.ESolarPosition_getLatitudeInDegrees(m_pImpl); 
 		}
 
         public unsafe void setLatitudeInRadians(double value)
@@ -392,7 +392,7 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe double getLongitudeInDegrees()
         {
-			return (double)Module1.ESolarPosition_getLongitudeInDegrees(m_pImpl); 
+			return Module1.ESolarPosition_getLongitudeInDegrees(m_pImpl); 
 		}
 
         public unsafe void setLongitudeInRadians(double value)
@@ -402,12 +402,12 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe double getReferenceLongitudeInRadians()
         {
-			return (double)Module1.ESolarPosition_getReferenceLongitudeInRadians(m_pImpl); 
+			return Module1.ESolarPosition_getReferenceLongitudeInRadians(m_pImpl); 
 		}
 
         public unsafe double getReferenceLongitudeInDegrees()
         {
-			return (double)Module1.ESolarPosition_getReferenceLongitudeInDegrees(m_pImpl); 
+			return Module1.ESolarPosition_getReferenceLongitudeInDegrees(m_pImpl); 
 		}
 
         public unsafe void setReferenceLongitudeInRadians(double value)
@@ -417,7 +417,7 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe double getTimeZone()
         {
-			return (double)Module1.ESolarPosition_getTimeZone(m_pImpl);
+			return Module1.ESolarPosition_getTimeZone(m_pImpl);
 		}
 
         public unsafe void setTimeZone(double value)
@@ -427,17 +427,17 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe double determineTimeZone(double latitudeInRadians, double longitudeInRadians)
         {
-			return (double)Module1.ESolarPosition_determineTimeZone(m_pImpl, latitudeInRadians, longitudeInRadians); 
+			return Module1.ESolarPosition_determineTimeZone(m_pImpl, latitudeInRadians, longitudeInRadians); 
 		}
 
         public unsafe double determineReferenceLongitudeInRadians(double latitudeInRadians, double longitudeInRadians)
         {
-			return (double)Module1.ESolarPosition_determineReferenceLongitudeInRadians(m_pImpl, latitudeInRadians, longitudeInRadians); 
+			return Module1.ESolarPosition_determineReferenceLongitudeInRadians(m_pImpl, latitudeInRadians, longitudeInRadians); 
 		}
 
         public unsafe double determineReferenceLongitudeInDegrees(double latitudeInRadians, double longitudeInRadians)
         {
-			return (double)Module1.ESolarPosition_determineReferenceLongitudeInDegrees(m_pImpl, latitudeInRadians, longitudeInRadians); 
+			return Module1.ESolarPosition_determineReferenceLongitudeInDegrees(m_pImpl, latitudeInRadians, longitudeInRadians); 
 		}
 
         public unsafe int getTimeZoneListIndex(double referenceLongitudeInRadians)
@@ -467,27 +467,27 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe double getTrigAngleInDegrees()
         {
-			return (double)Module1.ESolarPosition_getTrigAngleInDegrees(m_pImpl); 
+			return Module1.ESolarPosition_getTrigAngleInDegrees(m_pImpl); 
 		}
 
         public unsafe double getSolarAzimuthInRadians()
         {
-			return (double)Module1.ESolarPosition_getSolarAzimuthInRadians(m_pImpl); 
+			return Module1.ESolarPosition_getSolarAzimuthInRadians(m_pImpl); 
 		}
 
         public unsafe double getSolarAzimuthInDegrees()
         {
-			return (double)Module1.ESolarPosition_getSolarAzimuthInDegrees(m_pImpl); 
+			return Module1.ESolarPosition_getSolarAzimuthInDegrees(m_pImpl); 
 		}
 
         public unsafe double getSolarAltitudeInRadians()
         {
-			return (double)Module1.ESolarPosition_getSolarAltitudeInRadians(m_pImpl);
+			return Module1.ESolarPosition_getSolarAltitudeInRadians(m_pImpl);
 		}
 
         public unsafe double getSolarAltitudeInDegrees()
         {
-			return (double)Module1.ESolarPosition_getSolarAltitudeInDegrees(m_pImpl); 
+			return Module1.ESolarPosition_getSolarAltitudeInDegrees(m_pImpl); 
 		}
 
         public unsafe double getLocalTime()
@@ -600,7 +600,7 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe void setTime(double timeOfDay)
         { 
-			Module1.ESolarPosition_setTime ( m_pImpl, (double)timeOfDay ); 
+			Module1.ESolarPosition_setTime ( m_pImpl, timeOfDay ); 
 		}
 
         public unsafe int getGenericDayOfTheWeek(int dayOfTheyear)
@@ -616,17 +616,17 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe double convertLocalToSolarTime(double localTime)
         {
-			return (double)Module1.ESolarPosition_convertLocalToSolarTime(m_pImpl, localTime); 
+			return Module1.ESolarPosition_convertLocalToSolarTime(m_pImpl, localTime); 
 		}
 
         public unsafe double convertSolarToLocalTime(double solarTime)
         {
-			return (double)Module1.ESolarPosition_convertSolarToLocalTime(m_pImpl, solarTime); 
+			return Module1.ESolarPosition_convertSolarToLocalTime(m_pImpl, solarTime); 
 		}
 
         public unsafe double getDaylightHours()
         {
-			return (double)Module1.ESolarPosition_getDaylightHours(m_pImpl); 
+			return Module1.ESolarPosition_getDaylightHours(m_pImpl); 
 		}
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -637,12 +637,12 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe double convertTrigAngleToAzimuthInRadians(double trigAngleInRadians)
         {
-			return (double)Module1.ESolarPosition_convertTrigAngleToAzimuthInRadians(m_pImpl, trigAngleInRadians); 
+			return Module1.ESolarPosition_convertTrigAngleToAzimuthInRadians(m_pImpl, trigAngleInRadians); 
 		}
 
         public unsafe double convertAzimuthToTrigAngleInRadians(double azimuthInRadians)
         {
-			return (double)Module1.ESolarPosition_convertAzimuthToTrigAngleInRadians(m_pImpl, azimuthInRadians); 
+			return Module1.ESolarPosition_convertAzimuthToTrigAngleInRadians(m_pImpl, azimuthInRadians); 
 		}
 
         /// <summary>
@@ -660,17 +660,17 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe double calculateDistanceFrom(double latitudeInRadians, double longitudeInRadians)
         {
-			return (double)Module1.ESolarPosition_calculateDistanceFrom(m_pImpl, latitudeInRadians, longitudeInRadians); 
+			return Module1.ESolarPosition_calculateDistanceFrom(m_pImpl, latitudeInRadians, longitudeInRadians); 
 		}
 
         public unsafe double calculateVerticalShadowAngleInRadians(double planeAltitudeInRadians, double planeHSAInRadians)
         {
-			return (double)Module1.ESolarPosition_calculateVerticalShadowAngleInRadians(m_pImpl, planeAltitudeInRadians, planeHSAInRadians);
+			return Module1.ESolarPosition_calculateVerticalShadowAngleInRadians(m_pImpl, planeAltitudeInRadians, planeHSAInRadians);
 		}
 
         public unsafe double calculateHorizontalShadowAngleInRadians(double planeOrientInRadians)
         {
-			return (double)Module1.ESolarPosition_calculateHorizontalShadowAngleInRadians(m_pImpl, planeOrientInRadians); 
+			return Module1.ESolarPosition_calculateHorizontalShadowAngleInRadians(m_pImpl, planeOrientInRadians); 
 		}
 
         public unsafe double calculateVerticalShadowAngleInDegrees(double planeAltitudeInRadians, double planeHSAInRadians)

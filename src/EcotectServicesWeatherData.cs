@@ -106,7 +106,7 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe float getLatitudeInRadians()
         {
-			return (float)Module1.EWeatherData_getLatitudeInRadians(m_pImpl); 
+			return Module1.EWeatherData_getLatitudeInRadians(m_pImpl); 
 		}
 
         public unsafe float getLatitudeInDegrees()
@@ -116,7 +116,7 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe float getLongitudeInRadians()
         {
-			return (float)Module1.EWeatherData_getLongitudeInRadians(m_pImpl); 
+			return Module1.EWeatherData_getLongitudeInRadians(m_pImpl); 
 		}
 
         public unsafe float getLongitudeInDegrees()
@@ -126,12 +126,12 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe float getTimeZone()
         {
-			return (float)Module1.EWeatherData_getTimeZone(m_pImpl); 
+			return Module1.EWeatherData_getTimeZone(m_pImpl); 
 		}
 
         public unsafe float getAltitude()
         {
-			return (float)Module1.EWeatherData_getAltitude(m_pImpl); 
+			return Module1.EWeatherData_getAltitude(m_pImpl); 
 		}
 
         public unsafe string getState()
@@ -146,7 +146,7 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe float getHourlyTemp(int dayOfYear, int hourOfDay)
         {
-			return (Single)Module1.EWeatherData_getHourlyTemp(m_pImpl, dayOfYear, hourOfDay); 
+			return Module1.EWeatherData_getHourlyTemp(m_pImpl, dayOfYear, hourOfDay); 
 		}
 
         /// <summary>
@@ -161,7 +161,7 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe float getHourlyDiffuseRad(int dayOfYear, int hourOfDay)
         {
-			return (Single)Module1.EWeatherData_getHourlyDiffuseRad(m_pImpl, dayOfYear, hourOfDay); 
+			return Module1.EWeatherData_getHourlyDiffuseRad(m_pImpl, dayOfYear, hourOfDay); 
 		}
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -172,7 +172,7 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe float getHourlyDirectRad(int dayOfYear, int hourOfDay)
         {
-			return (Single)Module1.EWeatherData_getHourlyDirectRad(m_pImpl, dayOfYear, hourOfDay);
+			return Module1.EWeatherData_getHourlyDirectRad(m_pImpl, dayOfYear, hourOfDay);
 		}
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -183,7 +183,7 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe float getHourlyHumidity(int dayOfYear, int hourOfDay)
         {
-			return (Single)Module1.EWeatherData_getHourlyHumidity(m_pImpl, dayOfYear, hourOfDay); 
+			return Module1.EWeatherData_getHourlyHumidity(m_pImpl, dayOfYear, hourOfDay); 
 		}
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -194,7 +194,7 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe float getHourlyWindSpeed(int dayOfYear, int hourOfDay)
         {
-			return (Single)Module1.EWeatherData_getHourlyWindSpeed(m_pImpl, dayOfYear, hourOfDay); 
+			return Module1.EWeatherData_getHourlyWindSpeed(m_pImpl, dayOfYear, hourOfDay); 
 		}
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -216,7 +216,7 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe Single getHourlyCloud(int dayOfYear, int hourOfDay)
         {
-			return (Single)Module1.EWeatherData_getHourlyCloud(m_pImpl, dayOfYear, hourOfDay);
+			return Module1.EWeatherData_getHourlyCloud(m_pImpl, dayOfYear, hourOfDay);
 		}
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -227,7 +227,7 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe Single getHourlyRain(int dayOfYear, int hourOfDay)
         {
-			return (Single)Module1.EWeatherData_getHourlyRain(m_pImpl, dayOfYear, hourOfDay);
+			return Module1.EWeatherData_getHourlyRain(m_pImpl, dayOfYear, hourOfDay);
 		}
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -242,22 +242,22 @@ namespace Autodesk.Ecotect.EcotectServices
         /// </summary>
         public unsafe float getSubHourlyTemperature(int dayOfYear, Single hourOfDay)
         {
-			return (float)Module1.EWeatherData_getSubHourlyTemperature(m_pImpl, dayOfYear, hourOfDay); 
+			return Module1.EWeatherData_getSubHourlyTemperature(m_pImpl, dayOfYear, hourOfDay); 
 		}
 
         public unsafe float getSubHourlyDiffuseRadiation(int dayOfYear, float hourOfDay)
         {
-			return (float)Module1.EWeatherData_getSubHourlyDiffuseRadiation(m_pImpl, dayOfYear, hourOfDay);
+			return Module1.EWeatherData_getSubHourlyDiffuseRadiation(m_pImpl, dayOfYear, hourOfDay);
 		}
 
         public unsafe float getSubHourlyDirectRadiation(int dayOfYear, float hourOfDay)
         {
-			return (float)Module1.EWeatherData_getSubHourlyDirectRadiation(m_pImpl, dayOfYear, hourOfDay);
+			return Module1.EWeatherData_getSubHourlyDirectRadiation(m_pImpl, dayOfYear, hourOfDay);
 		}
 
         public unsafe float getSubHourlyTotalRadiation(int dayOfYear, float hourOfDay)
         {
-			return (float)Module1.EWeatherData_getSubHourlyTotalRadiation(m_pImpl, dayOfYear, hourOfDay);
+			return Module1.EWeatherData_getSubHourlyTotalRadiation(m_pImpl, dayOfYear, hourOfDay);
 		}
 
         /// <summary>
@@ -265,27 +265,27 @@ namespace Autodesk.Ecotect.EcotectServices
         /// </summary>
         public unsafe float getPreSubHourlyDiffuseRadiation(int dayOfYear, float hourOfDay)
         {
-			return (float)Module1.EWeatherData_getPreSubHourlyDiffuseRadiation(m_pImpl, dayOfYear, hourOfDay);
+			return Module1.EWeatherData_getPreSubHourlyDiffuseRadiation(m_pImpl, dayOfYear, hourOfDay);
 		}
 
         public unsafe float getPreSubHourlyDirectRadiation(int dayOfYear, float hourOfDay)
         {
-			return (float)Module1.EWeatherData_getPreSubHourlyDirectRadiation(m_pImpl, dayOfYear, hourOfDay);
+			return Module1.EWeatherData_getPreSubHourlyDirectRadiation(m_pImpl, dayOfYear, hourOfDay);
 		}
 
         public unsafe float getPreSubHourlyTotalRadiation(int dayOfYear, float hourOfDay)
         {
-			return (float)Module1.EWeatherData_getPreSubHourlyTotalRadiation(m_pImpl, dayOfYear, hourOfDay);
+			return Module1.EWeatherData_getPreSubHourlyTotalRadiation(m_pImpl, dayOfYear, hourOfDay);
 		}
 
         public unsafe float getSubHourlyHumidity(int dayOfYear, float hourOfDay)
         {
-			return (float)Module1.EWeatherData_getSubHourlyHumidity(m_pImpl, dayOfYear, hourOfDay);
+			return Module1.EWeatherData_getSubHourlyHumidity(m_pImpl, dayOfYear, hourOfDay);
 		}
 
         public unsafe float getSubHourlyWindSpeed(int dayOfYear, float hourOfDay)
         {
-			return (float)Module1.EWeatherData_getSubHourlyWindSpeed(m_pImpl, dayOfYear, hourOfDay);
+			return Module1.EWeatherData_getSubHourlyWindSpeed(m_pImpl, dayOfYear, hourOfDay);
 		}
 
         /// <summary>
@@ -298,7 +298,7 @@ namespace Autodesk.Ecotect.EcotectServices
 
         public unsafe float getSubHourlyCloudiness(int dayOfYear, float hourOfDay)
         {
-			return (float)Module1.EWeatherData_getSubHourlyCloudiness(m_pImpl, dayOfYear, hourOfDay);
+			return Module1.EWeatherData_getSubHourlyCloudiness(m_pImpl, dayOfYear, hourOfDay);
 		}
 
         public unsafe float getSubHourlyRainfall(int dayOfYear, float hourOfDay)
@@ -311,7 +311,7 @@ namespace Autodesk.Ecotect.EcotectServices
         /// </summary>
         public unsafe float getAveragedRadiation(int dayOfYear, int hourOfDay, int daysToAverageOver)
         {
-			return (float)Module1.EWeatherData_getAveragedRadiation(m_pImpl, dayOfYear, hourOfDay, daysToAverageOver);
+			return Module1.EWeatherData_getAveragedRadiation(m_pImpl, dayOfYear, hourOfDay, daysToAverageOver);
 		}
 
         /// <summary>
@@ -319,7 +319,7 @@ namespace Autodesk.Ecotect.EcotectServices
         /// </summary>
         public unsafe float getAveragedRadiation(int dayOfYear, int hourOfDay)
         {
-			return (float)Module1.EWeatherData_getAveragedRadiation(m_pImpl, dayOfYear, hourOfDay, 30);
+			return Module1.EWeatherData_getAveragedRadiation(m_pImpl, dayOfYear, hourOfDay, 30);
 		}
 	}
 }
